@@ -182,23 +182,21 @@ public class GamePlayUIController : MonoBehaviour {
         if (MineExploded)
         {
             
-            // The integer Random.Range excludes its upper bound, so the last text in each array is
-            // never chosen and a one-item array always gives entry 0.
-            _TypeWritter.AutoTypeMethod(LevelFailText_Mines[UnityEngine.Random.Range(0, LevelFailText_Mines.Length - 1)]);
+            _TypeWritter.AutoTypeMethod(LevelFailText_Mines[UnityEngine.Random.Range(0, LevelFailText_Mines.Length)]);
 
         }
         else if (gernadeKill) {
 
-            _TypeWritter.AutoTypeMethod(LevelFailText_Grenad[UnityEngine.Random.Range(0, LevelFailText_Grenad.Length - 1)]);
+            _TypeWritter.AutoTypeMethod(LevelFailText_Grenad[UnityEngine.Random.Range(0, LevelFailText_Grenad.Length)]);
 
         }
         else if (TimeOut) {
-            _TypeWritter.AutoTypeMethod(LevelFailText_Time[UnityEngine.Random.Range(0, LevelFailText_Time.Length - 1)]);
+            _TypeWritter.AutoTypeMethod(LevelFailText_Time[UnityEngine.Random.Range(0, LevelFailText_Time.Length)]);
 
         }
         else {
             Debug.Log("Code in else text");
-            _TypeWritter.AutoTypeMethod(LevelFailTexts[UnityEngine.Random.Range(0,LevelFailTexts.Length-1)]);
+            _TypeWritter.AutoTypeMethod(LevelFailTexts[UnityEngine.Random.Range(0,LevelFailTexts.Length)]);
         }
 
     }

@@ -37,5 +37,6 @@ public class ObjectiveController : MonoBehaviour {
 
 
     public void OkButon() {
+        ObjictivePanel.SetActive(false);
     }
 }

@@ -28,6 +28,7 @@ public class StorePanel : MonoBehaviour
         {
             Debug.Log("Code in sTORE");
             StoreController.Instance.PurchaseGernades(amount);
+            StoreController.Instance.ConsumeCoins(MyPrice);
         }
         else
         {
@@ -54,6 +55,7 @@ public class StorePanel : MonoBehaviour
         if (StoreController.Instance.totalScore - MyPrice >= 0)
         {
             StoreController.Instance.PurchaseHealthBoxes(amount);
+            StoreController.Instance.ConsumeCoins(MyPrice);
         }
         else
         {

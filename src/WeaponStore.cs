@@ -293,7 +293,7 @@ public class WeaponStore : MonoBehaviour {
     }
 
     /// <summary>
-    /// PlayDemo goes only to the mesh at index carrying WeaponDemoAnimtion. DontRequireReceiver
+    /// PlayDemoAnimation goes only to the mesh at index carrying WeaponDemoAnimtion. DontRequireReceiver
     /// suppresses the error when no receiver exists.
     /// </summary>
     public void PlayDemoAniamtion(int index)
@@ -304,7 +304,7 @@ public class WeaponStore : MonoBehaviour {
             {
                 if (AllWeapon3DMesh[i].GetComponent<WeaponDemoAnimtion>() != null)
                 {
-                    AllWeapon3DMesh[i].SendMessage("PlayDemo", SendMessageOptions.DontRequireReceiver);
+                    AllWeapon3DMesh[i].SendMessage("PlayDemoAnimation", SendMessageOptions.DontRequireReceiver);
                 }
             }
         }
