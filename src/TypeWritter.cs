@@ -11,11 +11,12 @@ public class TypeWritter : MonoBehaviour
     public bool TypingCompleted;
 
     /// <summary>
-    /// TypingCompleted is false until the whole text stands. The label is taken now, so a caller may
-    /// point _TextLabel elsewhere while typing goes on.
+    /// A new text stops the one being typed. TypingCompleted is false until the whole text stands.
+    /// The label is taken now, so a caller may point _TextLabel elsewhere while typing goes on.
     /// </summary>
     public void AutoTypeMethod(string text)
     {
+        StopAllCoroutines();
         TypingCompleted = false;
         StartCoroutine(TypeText(_TextLabel, text));
     }

@@ -127,6 +127,11 @@ namespace UnityEngine
             StartCoroutine((IEnumerator)PlayerLoop.Find(GetType(), methodName).Invoke(this, null));
         }
 
+        public void StopAllCoroutines()
+        {
+            PlayerLoop.StopCoroutines(this);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
