@@ -36,7 +36,8 @@ namespace UnityEngine
             return (original is GameObject ? copy : (Object)copy.transform) as T;
         }
 
-        public static void Destroy(Object obj, float t = 0f)
+        /// <summary>Destroys the game object at the end of the frame, or t scaled seconds later.</summary>
+        public static void Destroy(GameObject obj, float t = 0f)
         {
             PlayerLoop.Destroy(obj, t);
         }
