@@ -113,13 +113,11 @@ namespace UnityEngine
         public static bool visible = true;
     }
 
+    /// <summary>Nothing animates here, so a parameter changes nothing.</summary>
     public class Animator : Component
     {
-        readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
-
         public void SetBool(string name, bool value)
         {
-            parameters[name] = value;
         }
     }
 
