@@ -173,8 +173,9 @@ public static class Scenes
         Add<scoretext>("Score").ScoreText = Add<Text>("ScoreText");
 
         var route = Add<WaypointGroup>("Waypoints");
-        route.wayPoints = new[] { Object("Waypoint 1").transform };
+        route.wayPoints = new[] { Object("Waypoint 1").transform, Object("Waypoint 2").transform };
         route.wayPoints[0].position = new Vector3(0, 0, 10);
+        route.wayPoints[1].position = new Vector3(10, 0, 10);
         var ship = Add<boat>("Boat");
         ship._WaypointGroup = route;
         ship.Speed = 3;

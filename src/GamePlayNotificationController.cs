@@ -63,9 +63,8 @@ public class GamePlayNotificationController : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("LevelNumber") == 7)
         {
-            // Both branches test the same condition in levels 7 and 9, so only the first runs and
-            // this level starts no timer here.
-            if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 1)
+            // Like level 8: two tasks left shows text only, one task left starts the timer.
+            if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 2)
             {
                 _notificationText.text = "Follow the Radar Destroy Enemy Vehical";
             }
@@ -97,7 +96,7 @@ public class GamePlayNotificationController : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("LevelNumber") == 9)
         {
-            if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 1)
+            if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 2)
             {
                 _notificationText.text = "Follow the Radar and Explode Army Vehical !";
             }

@@ -33,6 +33,7 @@ public class PlayerWeaponUnlock : MonoBehaviour
             UnlockedWeapons.Add(AllWeapons[i]);
             
         }
+        unlockedIndex = CurrentSelected;
         SelectCurrentWeapon(CurrentSelected);
     }
 
@@ -57,7 +58,8 @@ public class PlayerWeaponUnlock : MonoBehaviour
 
     public void ChangeWeapon()
     {
-        // Cycles through unlocked weapons, wrapping from the last back to the first.
+        // Cycles through unlocked weapons from the selected one, wrapping from the last back to the
+        // first.
         if (unlockedIndex < UnlockedWeapons.Count - 1)
         {
             unlockedIndex++;

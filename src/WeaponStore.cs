@@ -177,11 +177,11 @@ public class WeaponStore : MonoBehaviour {
         AllWeapons[currentWeaponindex].price = 0;
         PlayerPrefs.SetInt("Weapon_" + AllWeapons[currentWeaponindex].indexofweapon, 1);
 
-        // Capped at AllWeapons.Length - 1, because PlayerWeaponUnlock treats this value as the
+        // Saved as the highest index bought, because PlayerWeaponUnlock treats this value as the
         // highest index to unlock, counting from 0.
-        if (unlockedweapons < ((AllWeapons.Length) - 1))
+        if (unlockedweapons < currentWeaponindex)
         {
-            unlockedweapons++;
+            unlockedweapons = currentWeaponindex;
             PlayerPrefs.SetInt("UnlockedWeaponIndex", unlockedweapons);
             UnlockedWeapons();
         }

@@ -31,5 +31,11 @@ public class boat : MonoBehaviour
             Debug.Log("MOve Boat");
             transform.position = Vector3.MoveTowards(transform.position, CurrentWaypoint.transform.position, Speed * Time.deltaTime);
         }
+        // On reaching a waypoint the boat heads for the next one; it stays at the last.
+        if (transform.position == CurrentWaypoint.transform.position && index < _WaypointGroup.wayPoints.Length - 1)
+        {
+            index++;
+            CurrentWaypoint = _WaypointGroup.wayPoints[index];
+        }
     }
 }

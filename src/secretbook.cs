@@ -8,6 +8,7 @@ public class secretbook : MonoBehaviour
     public raycastfire _raycastfire;
     public AudioSource audiobzr;
     public AudioClip buzzer;
+    bool picked;
     // Start is called before the first frame update
     void
     Start()
@@ -17,10 +18,12 @@ public class secretbook : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        // The touch counts only when EnemiesLeft is exactly 0. Any other value, negative included,
+        // The touch counts only when EnemiesLeft is exactly 0, and once: a touch in the second
+        // before the book is destroyed does nothing. Any other EnemiesLeft, negative included,
         // takes the warning branch.
-        if (col.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0)
+        if (col.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0 && !picked)
         {
+            picked = true;
             EnemyCounter._instance.TaskDec();
             Debug.Log("Collided with book");
             // Destroy is delayed one second, so the marker is switched off below while the object

@@ -8,17 +8,25 @@ using System.Collections;
 public class WeaponPicker : MonoBehaviour {
     public weaponselector _weaponselector;
     public int pickweaponindex;
+    bool picked;
     void Start () {
         _weaponselector = FindObjectOfType(typeof(weaponselector)) as weaponselector;
     }
     void OnTriggerEnter (Collider weapon) {
-        if (weapon.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0)
+        // The weapon is picked once; entering again grants nothing.
+        if (weapon.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0 && !picked)
         {
+            picked = true;
             Debug.Log("Weapon Picer True");
-            // Unlock flag is written once per index and stays set across sessions.
+            // Unlock flag is written once per index and stays set across sessions; the highest
+            // unlocked index, which PlayerWeaponUnlock reads, rises to include it.
             if (PlayerPrefs.GetInt("Weapon_" + pickweaponindex) != 1)
             {
                 PlayerPrefs.SetInt("Weapon_" + pickweaponindex, 1);   
+            }
+            if (PlayerPrefs.GetInt("UnlockedWeaponIndex") < pickweaponindex)
+            {
+                PlayerPrefs.SetInt("UnlockedWeaponIndex", pickweaponindex);
             }
             _weaponselector.WeapomPick();
             // Selection and hiding run as coroutines, so both are still in progress when the saved

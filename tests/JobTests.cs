@@ -112,6 +112,13 @@ public class JobTests : SceneTest
         Run("RuntimeNotification ShowRunTimeNotification Careful");
         Assert.Equal("Careful", Get<GamePlayNotificationController>()._notificationText.text);
         Assert.True(Active("NotificationPanel"));
+
+        foreach (var level in new[] { 7, 9 })
+        {
+            Play(level);
+            Run("set EnemyCounter.EnemiesLeft 0", "GamePlayNotificationController ShowGamePlayNotification");
+            Assert.True(Active("TimerPanel"));
+        }
     }
 
     [Fact]
@@ -241,9 +248,9 @@ public class JobTests : SceneTest
         Assert.True(Active("Weapon 2 preview") && !Active("Weapon 1 preview") && !Active("Weapon 3 preview"));
         Assert.True(Get<WeaponBehavior>().haveWeapon);
         Run("PlayerWeaponUnlock ChangeWeapon");
-        Assert.True(Active("Weapon 2 preview"));
-        Run("PlayerWeaponUnlock ChangeWeapon");
         Assert.True(Active("Weapon 1 preview") && !Active("Weapon 2 preview"));
+        Run("PlayerWeaponUnlock ChangeWeapon");
+        Assert.True(Active("Weapon 2 preview"));
     }
 
     [Fact]
@@ -297,14 +304,14 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void BoatFollowsItsWaypoint()
+    public void BoatFollowsItsWaypoints()
     {
         Play(1);
         Run("frames 10");
         var boat = Object("Boat").transform;
         Assert.Equal(new Vector3(0, 0, 4), boat.position);
-        Run("frames 60");
-        Assert.Equal(new Vector3(0, 0, 10), boat.position);
+        Run("frames 100");
+        Assert.Equal(new Vector3(10, 0, 10), boat.position);
     }
 
     [Fact]
@@ -375,6 +382,10 @@ public class JobTests : SceneTest
         Assert.Equal(1, Get<weaponselector>().currentWeapon);
         Assert.Equal(1, PlayerPrefs.GetInt("Weapon_1"));
         Assert.Equal(1, PlayerPrefs.GetInt("SlectedWeaponIndex"));
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockedWeaponIndex"));
+        Assert.Equal(0, EnemyCounter._instance.TaskLeft);
+
+        Run("exit WeaponPicker", "enter WeaponPicker");
         Assert.Equal(0, EnemyCounter._instance.TaskLeft);
     }
 }

@@ -79,6 +79,14 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
+    public void AWeaponBoughtBeforeTheOnesBelowItIsGivenAndShown()
+    {
+        PlayerPrefs.SetInt("TotalScore", 1000);
+        Run("scene menu", "LevelController LevelIndex 1", "frames 1", "HorizontalScrollSnap GoToScreen 2", "frames 1", "WeaponStore Purchase", "WeaponStore PurchaseYes", "WeaponStore EquipButtonClick", "scene menu");
+        Assert.True(Active("Weapon 3 preview"));
+    }
+
+    [Fact]
     public void ADeadPlayerIsNotHealed()
     {
         Play(1);
