@@ -58,8 +58,7 @@ public class PlayerWeaponUnlock : MonoBehaviour
 
     public void ChangeWeapon()
     {
-        // Cycles through unlocked weapons from the selected one, wrapping from the last back to the
-        // first.
+        // Cycles through unlocked weapons, wrapping from the last back to the first.
         if (unlockedIndex < UnlockedWeapons.Count - 1)
         {
             unlockedIndex++;

@@ -18,9 +18,9 @@ public class secretbook : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        // The touch counts only when EnemiesLeft is exactly 0, and once: a touch in the second
-        // before the book is destroyed does nothing. Any other EnemiesLeft, negative included,
+        // The touch counts only when EnemiesLeft is exactly 0. Any other value, negative included,
         // takes the warning branch.
+        // It counts once, though the book stays a second longer.
         if (col.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0 && !picked)
         {
             picked = true;

@@ -18,12 +18,12 @@ public class WeaponPicker : MonoBehaviour {
         {
             picked = true;
             Debug.Log("Weapon Picer True");
-            // Unlock flag is written once per index and stays set across sessions; the highest
-            // unlocked index, which PlayerWeaponUnlock reads, rises to include it.
+            // Unlock flag is written once per index and stays set across sessions.
             if (PlayerPrefs.GetInt("Weapon_" + pickweaponindex) != 1)
             {
                 PlayerPrefs.SetInt("Weapon_" + pickweaponindex, 1);   
             }
+            // PlayerWeaponUnlock gives weapons up to the highest unlocked index.
             if (PlayerPrefs.GetInt("UnlockedWeaponIndex") < pickweaponindex)
             {
                 PlayerPrefs.SetInt("UnlockedWeaponIndex", pickweaponindex);
