@@ -12,9 +12,9 @@ public class WeaponPicker : MonoBehaviour {
     void Start () {
         _weaponselector = FindObjectOfType(typeof(weaponselector)) as weaponselector;
     }
-    void OnTriggerEnter (Collider weapon) {
+    void OnTriggerEnter (Collider other) {
         // The weapon is picked once; entering again grants nothing.
-        if (weapon.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0 && !picked)
+        if (other.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft == 0 && !picked)
         {
             picked = true;
             Debug.Log("Weapon Picer True");
@@ -44,7 +44,7 @@ public class WeaponPicker : MonoBehaviour {
                 _weaponselector.grenade += 3;
             }
         }
-        else if (weapon.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft != 0) {
+        else if (other.gameObject.tag == "Player" && EnemyCounter._instance.EnemiesLeft != 0) {
 
             // A new coroutine starts on every entry, so re-entering stacks timers that each hide
             // the notice after five seconds.
