@@ -69,8 +69,7 @@ public class LevelController : MonoBehaviour
         {
 
 
-                AdManager.
-            Instance.ShowSequence(0);
+                AdManager.Instance.ShowSequence(0);
         }
         else {
             return;

@@ -10,8 +10,7 @@ public class secretbook : MonoBehaviour
     public AudioClip buzzer;
     bool picked;
     // Start is called before the first frame update
-    void
-    Start()
+    void Start()
     {
         _raycastfire = FindObjectOfType(typeof(raycastfire)) as raycastfire;
         _NPCRegistry = FindObjectOfType(typeof(NPCRegistry)) as NPCRegistry;
